@@ -57,19 +57,17 @@ void Start(){
 		Singleton<GameManager>.Instance.glassesIndex = null;
 		Singleton<GameManager>.Instance.necklaceIndex = null;
 
-		// Hair key and loaded texture differ for characters 1 and 2 (key "3" with texture "0", key
-		// "0" with texture "3"); the final photo loads hair from the key, so these pairs decide
-		// which hair shows there.
+		// The final photo loads hair from the key, so each key names the texture shown here.
 		if (Singleton<GameManager>.Instance.characterSelectionIndex == 0) {
 			Singleton<GameManager>.Instance.hairsIndex = "2";
 			hairs.mainTexture = Resources.Load<Texture> ("Hair/" + "2");
 			character[0].SetActive (true);
 		} else if (Singleton<GameManager>.Instance.characterSelectionIndex == 1) {
-			Singleton<GameManager>.Instance.hairsIndex = "3";
+			Singleton<GameManager>.Instance.hairsIndex = "0";
 			hairs.mainTexture = Resources.Load<Texture> ("Hair/" + "0");
 			character [1].SetActive (true);
 		} else if (Singleton<GameManager>.Instance.characterSelectionIndex == 2) {
-			Singleton<GameManager>.Instance.hairsIndex = "0";
+			Singleton<GameManager>.Instance.hairsIndex = "3";
 			hairs.mainTexture = Resources.Load<Texture> ("Hair/" + "3");
 			character [2].SetActive (true);
 		}

@@ -9,8 +9,7 @@ public class MainMenuPanel : BasePanel {
 	public GameObject soundOff;
 
 	/// <summary>
-	/// Starts as "sound on"; if the menu opens with volume 0, the first tap still mutes and only
-	/// the second unmutes.
+	/// True while the sound is on; Start sets it from the volume, as it does the icons.
 	/// </summary>
 	bool isPressed = true;
 
@@ -18,6 +17,7 @@ public class MainMenuPanel : BasePanel {
 		GoogleAnalytics.LogScreenView("Main Menu");
 
 		// The icons follow the real global volume, since it outlives this panel.
+		isPressed = AudioListener.volume != 0;
 		if(AudioListener.volume == 0){
 			soundOff.gameObject.SetActive(true);
 			soundOn.gameObject.SetActive(false);

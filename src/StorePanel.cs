@@ -17,9 +17,11 @@ public class StorePanel : BasePanel {
 	public Texture buyButtonGreyed;
 
 	void Awake(){
-		// Created empty and nothing here fills it, so Start greys no button and the category
-		// handlers index an empty list.
+		// One item a category, locked until its video is watched.
 		categoriesList = new List<BaseItem> ();
+		categoriesList.Add (new BaseItem ("0", "Category", BaseItem.CurrencyType.Default, 0f, true));
+		categoriesList.Add (new BaseItem ("1", "Category", BaseItem.CurrencyType.Default, 0f, true));
+		categoriesList.Add (new BaseItem ("2", "Category", BaseItem.CurrencyType.Default, 0f, true));
 	}
 
 void Start (){
