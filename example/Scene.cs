@@ -88,13 +88,7 @@ public static class Scene
 			panel.glassesInGrid = grids[4];
 			panel.bagsInGrid = grids[5];
 
-			UITexture[] worn = kinds.Select(kind => Texture(root, "Worn" + kind, null, kind == "Hair")).ToArray();
-			panel.fullDress = worn[0];
-			panel.shoes = worn[1];
-			panel.hairs = worn[2];
-			panel.necklace = worn[3];
-			panel.glasses = worn[4];
-			panel.handBag = worn[5];
+			Worn(panel, false);
 			panel.character = Characters(root);
 			panel.lips = new[] { Add(root, "Lips"), Add(root, "NewLips", false) };
 			Button(root, "Next", panel, "OnNextButtonClicked");
@@ -103,13 +97,7 @@ public static class Scene
 		Panel<FinalPhotoPanel>(State.FinalPhotoPanel, false, (root, panel) =>
 		{
 			panel.characters = Characters(root);
-			UITexture[] worn = kinds.Select(kind => Texture(root, "Worn" + kind)).ToArray();
-			panel.fullDress = worn[0];
-			panel.shoes = worn[1];
-			panel.hairs = worn[2];
-			panel.necklace = worn[3];
-			panel.glasses = worn[4];
-			panel.handBag = worn[5];
+			Worn(panel, true);
 			panel.lockCharacter = Button(root, "LockCharacter", panel, "OnLockCharacterClicked");
 			panel.unlockCharacter = Add(root, "UnlockCharacter");
 			Texture(panel.unlockCharacter, "Thumbnail", "Characters/1");
@@ -335,6 +323,19 @@ public static class Scene
 		item.AddComponent<UITexture>().mainTexture = Resources.Load<Texture>(folder + index);
 		Add(item, "Lock");
 		return item;
+	}
+
+	/// <summary>
+	/// The six worn textures, in the order of kinds, into the panel's fields of those names; on the
+	/// dress-up screen only the hair shows before a pick.
+	/// </summary>
+	static void Worn(BasePanel panel, bool shown)
+	{
+		string[] fields = { "fullDress", "shoes", "hairs", "necklace", "glasses", "handBag" };
+		for (int k = 0; k < fields.Length; k++)
+		{
+			panel.GetType().GetField(fields[k]).SetValue(panel, Texture(panel.gameObject, "Worn" + kinds[k], null, shown || kinds[k] == "Hair"));
+		}
 	}
 
 	static GameObject[] Characters(GameObject root)
