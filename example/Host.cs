@@ -65,7 +65,7 @@ public class Host
 	/// </summary>
 	public GameObject Find(string name)
 	{
-		GameObject found = roots.SelectMany(Tree).LastOrDefault(g => g.name == name && g.activeInHierarchy);
+		GameObject found = roots.SelectMany(Engine.Tree).LastOrDefault(g => g.name == name && g.activeInHierarchy);
 		if (!found) throw new ArgumentException("no active object named " + name);
 		return found;
 	}
@@ -106,15 +106,10 @@ public class Host
 	/// </summary>
 	static void Trigger(GameObject tool, string message, Collider other)
 	{
-		foreach (GameObject obj in Tree(tool).Where(g => g == tool || Enabled(g.GetComponent<Collider>())).ToList())
+		foreach (GameObject obj in Engine.Tree(tool).Where(g => g == tool || Enabled(g.GetComponent<Collider>())).ToList())
 		{
 			obj.SendMessage(message, other, SendMessageOptions.DontRequireReceiver);
 		}
-	}
-
-	static IEnumerable<GameObject> Tree(GameObject root)
-	{
-		return new[] { root }.Concat(root.transform.Cast<Transform>().SelectMany(child => Tree(child.gameObject)));
 	}
 
 	static void Show(GameObject obj, string indent)
@@ -126,12 +121,13 @@ public class Host
 		UILabel label = widget as UILabel;
 		UIProgressBar bar = obj.GetComponent<UIProgressBar>();
 		UIButton button = obj.GetComponent<UIButton>();
+		Collider collider = obj.GetComponent<Collider>();
 		if (texture) line += " texture " + (texture.mainTexture ? texture.mainTexture.name : "none") + " " + texture.width + "x" + texture.height;
 		if (label) line += " text \"" + label.text + "\"";
 		if (widget) line += " alpha " + Number(widget.alpha) + (widget.color.r < 1f ? " gray" : " white");
 		if (bar) line += " value " + Number(bar.value);
 		if (button && !button.isEnabled) line += " [button disabled]";
-		if (obj.GetComponent<Collider>() && !Enabled(obj.GetComponent<Collider>())) line += " [collider off]";
+		if (collider && !collider.enabled) line += " [collider off]";
 		Console.WriteLine(line);
 		foreach (Transform child in obj.transform)
 		{
