@@ -42,6 +42,7 @@ public class ShampooDrop : MonoBehaviour
         } else {
             pressedChecker = false;
             soapParticle.emit = false;
+            SoundManager.Instance.StopInGameLoop();
         }
     }
 

@@ -41,6 +41,7 @@ public class Soap : MonoBehaviour
     public void OnSoapReleased()
     {
         soapParticle.emit = false;
+        SoundManager.Instance.StopInGameLoop();
         pressedChecker = false;
     }
 

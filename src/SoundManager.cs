@@ -230,18 +230,20 @@ public class SoundManager : Singleton<SoundManager>
 
 	#region Mute Unmute
 	/// <summary>
-	/// Mutes only the main AudioSource. inGameLoopAudioSource is left unchanged.
+	/// Mutes the main AudioSource and inGameLoopAudioSource together.
 	/// </summary>
 	public void PlayMuteSound()
 	{
 		isSound = false;
 		GetComponent<AudioSource>().mute = true;
+		inGameLoopAudioSource.mute = true;
 	}
 	
 	public void PlayUnMuteSound () 
 	{
 		isSound = true;
 		GetComponent<AudioSource>().mute = false;
+		inGameLoopAudioSource.mute = false;
 	}
 	#endregion
 	#endregion

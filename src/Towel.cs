@@ -42,6 +42,7 @@ public class Towel : MonoBehaviour {
 	{
 		GetComponent<UITexture>().mainTexture = towelOnTable;
 		GetComponent<UITexture>().MakePixelPerfect(); 
+		Singleton<SoundManager>.Instance.StopInGameLoop();
 		pressedChecker = false;
 
 	}

@@ -114,4 +114,31 @@ public class SpaTests : Play
 		Do("drag Shower Dirt 400");
 		Assert.False(loop.isPlaying);
 	}
+
+	/// <summary>
+	/// Each tool with a loop is let go while it is still over its area, then used to the end.
+	/// </summary>
+	[Fact]
+	public void AToolLoopSoundStopsWhenTheToolIsLetGoOverItsArea()
+	{
+		EnterSpa("0");
+		Step("Shower", "Dirt", "ShowerHead", "Soap");
+		LetGoOver("Soap", "SoapBar", "SoapFoam");
+		Step("Soap", "SoapFoam", "SoapBar", "Shampoo");
+		Do("press Shampoo", "drag Shampoo HairDirt", "wait 3");
+		LetGoOver("ShampooDrop", "ShampooDrop", "HairDirt");
+		Do("press ShampooDrop", "drag ShampooDrop HairDirt 400");
+		Step("Shower", "Dirt", "ShowerHead", "Towel");
+		LetGoOver("Towel", "TowelCloth", "Dirt");
+	}
+
+	void LetGoOver(string tool, string icon, string tag)
+	{
+		AudioSource loop = SoundManager.Instance.inGameLoopAudioSource;
+		Do("wait 1", "press " + tool);
+		host.Find(icon).SendMessage("OnTriggerEnter", GameObject.FindGameObjectsWithTag(tag)[0].GetComponent<Collider>());
+		Assert.True(loop.isPlaying, tool);
+		Do("release " + tool);
+		Assert.False(loop.isPlaying, tool);
+	}
 }
